@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Parking_Top : MonoBehaviour {
+
+	public void OnTriggerEnter(Collider ParkingArea)
+    {
+        // Only the object tagged Player counts; other colliders leave the top-edge flag alone.
+        if (ParkingArea.gameObject.tag == "Player")
+        {
+            ParkingTrigger.Isouter_topCollider = true;
+        }
+    }
+     public void OnTriggerExit(Collider ParkingArea)
+    {
+        if (ParkingArea.gameObject.tag == "Player")
+        {
+            ParkingTrigger.Isouter_topCollider = false;
+        }
+    }
+}
