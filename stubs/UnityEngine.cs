@@ -25,21 +25,13 @@ namespace UnityEngine
         }
 
         // The object made last under that name.
-        public static GameObject Find(string name)
-        {
-            return made.FindLast(o => o.name == name);
-        }
+        public static GameObject Find(string name) { return made.FindLast(o => o.name == name); }
 
-        public T GetComponent<T>() where T : Component
-        {
-            return components.OfType<T>().FirstOrDefault();
-        }
+        public T GetComponent<T>() where T : Component { return components.OfType<T>().FirstOrDefault(); }
 
         public T AddComponent<T>() where T : Component, new()
         {
-            T component = new T();
-            component.name = name;
-            component.gameObject = this;
+            T component = new T { name = name, gameObject = this };
             components.Add(component);
             return component;
         }
@@ -63,19 +55,12 @@ namespace UnityEngine
         public GameObject gameObject;
         public Transform transform { get { return gameObject.transform; } }
         public Renderer renderer { get { return GetComponent<Renderer>(); } }
-
-        public T GetComponent<T>() where T : Component
-        {
-            return gameObject.GetComponent<T>();
-        }
+        public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
     }
 
     public class MonoBehaviour : Component
     {
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
+        public static void print(object message) { Debug.Log(message); }
     }
 
     public class Collider : Component { }
@@ -96,10 +81,10 @@ namespace UnityEngine
     {
         public Quaternion rotation;
 
-        public void Rotate(Vector3 eulerAngles)
+        public void Rotate(Vector3 eulers)
         {
             Vector3 angles = rotation.eulerAngles;
-            rotation = Quaternion.Euler(angles.x + eulerAngles.x, angles.y + eulerAngles.y, angles.z + eulerAngles.z);
+            rotation = Quaternion.Euler(angles.x + eulers.x, angles.y + eulers.y, angles.z + eulers.z);
         }
     }
 
@@ -110,16 +95,10 @@ namespace UnityEngine
 
         public static Quaternion Euler(float x, float y, float z)
         {
-            Quaternion rotation;
-            rotation.eulerAngles = new Vector3(Wrap(x), Wrap(y), Wrap(z));
-            return rotation;
+            return new Quaternion { eulerAngles = new Vector3(Wrap(x), Wrap(y), Wrap(z)) };
         }
 
-        static float Wrap(float angle)
-        {
-            angle %= 360;
-            return angle < 0 ? angle + 360 : angle;
-        }
+        static float Wrap(float angle) { return (angle % 360 + 360) % 360; }
     }
 
     public struct Vector3
@@ -134,51 +113,30 @@ namespace UnityEngine
             this.z = z;
         }
 
-        public static Vector3 operator *(Vector3 v, float d)
-        {
-            return new Vector3(v.x * d, v.y * d, v.z * d);
-        }
+        public static Vector3 operator *(Vector3 v, float d) { return new Vector3(v.x * d, v.y * d, v.z * d); }
     }
 
     // Set by whatever runs the frames.
     public static class Time
     {
-        public static float deltaTime;
-        public static float time;
+        public static float deltaTime, time;
     }
 
     public static class Mathf
     {
-        public static int FloorToInt(float f)
-        {
-            return (int)Math.Floor(f);
-        }
+        public static int FloorToInt(float f) { return (int)Math.Floor(f); }
     }
 
     public static class Debug
     {
-        public static void Log(object message)
-        {
-            Console.WriteLine(message);
-        }
-
-        public static void LogError(object message)
-        {
-            Console.WriteLine("Error: " + message);
-        }
+        public static void Log(object message) { Console.WriteLine(message); }
+        public static void LogError(object message) { Console.WriteLine("Error: " + message); }
     }
 
     public static class Application
     {
-        public static void LoadLevel(string name)
-        {
-            Debug.Log("Loading level " + name);
-        }
-
-        public static void OpenURL(string url)
-        {
-            Debug.Log("Opening " + url);
-        }
+        public static void LoadLevel(string name) { Debug.Log("Loading level " + name); }
+        public static void OpenURL(string url) { Debug.Log("Opening " + url); }
     }
 
     public enum QualityLevel { Fastest, Good, Fantastic }
@@ -192,43 +150,27 @@ namespace UnityEngine
     public static class PlayerPrefs
     {
         const string FileName = "PlayerPrefs.txt";
-        static Dictionary<string, string> keys;
+        static Dictionary<string, string> keys = new Dictionary<string, string>();
 
-        static Dictionary<string, string> Keys
+        static PlayerPrefs()
         {
-            get
+            foreach (string line in File.Exists(FileName) ? File.ReadAllLines(FileName) : new string[0])
             {
-                if (keys == null)
+                int split = line.IndexOf('=');
+                if (split > 0)
                 {
-                    keys = new Dictionary<string, string>();
-                    foreach (string line in File.Exists(FileName) ? File.ReadAllLines(FileName) : new string[0])
-                    {
-                        int split = line.IndexOf('=');
-                        if (split > 0)
-                        {
-                            keys[line.Substring(0, split)] = line.Substring(split + 1);
-                        }
-                    }
+                    keys[line.Remove(split)] = line.Substring(split + 1);
                 }
-                return keys;
             }
         }
 
-        public static bool HasKey(string key)
-        {
-            return Keys.ContainsKey(key);
-        }
-
-        public static string GetString(string key)
-        {
-            string value;
-            return Keys.TryGetValue(key, out value) ? value : "";
-        }
+        public static bool HasKey(string key) { return keys.ContainsKey(key); }
+        public static string GetString(string key) { return keys.GetValueOrDefault(key, ""); }
 
         public static void SetString(string key, string value)
         {
-            Keys[key] = value;
-            File.WriteAllLines(FileName, Keys.Select(k => k.Key + "=" + k.Value));
+            keys[key] = value;
+            File.WriteAllLines(FileName, keys.Select(k => k.Key + "=" + k.Value));
         }
 
         public static float GetFloat(string key)
@@ -238,10 +180,7 @@ namespace UnityEngine
             return value;
         }
 
-        public static void SetFloat(string key, float value)
-        {
-            SetString(key, value.ToString(CultureInfo.InvariantCulture));
-        }
+        public static void SetFloat(string key, float value) { SetString(key, value.ToString(CultureInfo.InvariantCulture)); }
 
         public static int GetInt(string key)
         {
@@ -252,7 +191,7 @@ namespace UnityEngine
 
         public static void DeleteAll()
         {
-            Keys.Clear();
+            keys.Clear();
             File.Delete(FileName);
         }
     }
@@ -261,16 +200,8 @@ namespace UnityEngine
     {
         public static ISocialPlatform Active;
         public static ILocalUser localUser { get { return Active.localUser; } }
-
-        public static void ShowAchievementsUI()
-        {
-            Active.ShowAchievementsUI();
-        }
-
-        public static void ReportScore(long score, string board, Action<bool> callback)
-        {
-            Active.ReportScore(score, board, callback);
-        }
+        public static void ShowAchievementsUI() { Active.ShowAchievementsUI(); }
+        public static void ReportScore(long score, string board, Action<bool> callback) { Active.ReportScore(score, board, callback); }
     }
 }
 
