@@ -1,6 +1,6 @@
 // The start: plays the engine's part. It makes the objects that the scenes would hold, sends
-// Start to each, then takes one thing that the player or the engine does a line of standard
-// input, and prints what the player would see after it.
+// Start to each, then does one thing of the player's or the engine's a line of standard input,
+// and prints what the player would see.
 using System.Globalization;
 using UnityEngine;
 using UnityEngine.UI;
@@ -10,28 +10,23 @@ class Program
     static void Main()
     {
         new GameObject("ScoreText").AddComponent<Text>();
-        GameObject music = new GameObject("MusicSlider"), sfx = new GameObject("SFXSlider");
-        music.AddComponent<Slider>();
-        sfx.AddComponent<Slider>();
-        GameObject menu = new GameObject("MainMenu");
+        GameObject music = new GameObject("Music"), sfx = new GameObject("SFX"), menu = new GameObject("Menu");
         MainMenuBttn_Click click = menu.AddComponent<MainMenuBttn_Click>();
         click.temp = music;
         click.temp1 = sfx;
-        GameObject barrier = new GameObject("Barrier");
+        music.AddComponent<Slider>();
+        sfx.AddComponent<Slider>();
+        GameObject barrier = new GameObject("Barrier"), wall = new GameObject("Wall");
         barrier.AddComponent<BarielRotation>();
         barrier.transform.rotation = Quaternion.Euler(359, 0, 0);
-        GameObject wall = new GameObject("Wall");
-        Renderer wallRenderer = wall.AddComponent<Renderer>();
+        Material material = wall.AddComponent<Renderer>().material;
         wall.AddComponent<ChangeTexture>().textures = new[] { new Texture { name = "Bricks" }, new Texture { name = "Stripes" }, new Texture { name = "Arrows" } };
         GameObject[] objects = { menu, barrier, wall, new GameObject("Top"), new GameObject("Buttom"), new GameObject("Left"), new GameObject("Right") };
         objects[3].AddComponent<Parking_Top>();
         objects[4].AddComponent<Parking_Buttom>();
         objects[5].AddComponent<Parking_Left>();
         objects[6].AddComponent<Parking_Right>();
-        foreach (GameObject o in objects)
-        {
-            o.SendMessage("Start");
-        }
+        Array.ForEach(objects, o => o.SendMessage("Start"));
         string line;
         while ((line = Console.ReadLine()) != null)
         {
@@ -46,15 +41,12 @@ class Program
                 {
                     Time.deltaTime = 1f / 60;
                     Time.time += Time.deltaTime;
-                    foreach (GameObject o in objects)
-                    {
-                        o.SendMessage("Update");
-                    }
+                    Array.ForEach(objects, o => o.SendMessage("Update"));
                 }
             }
             else if (words[0] == "music" || words[0] == "sfx")
             {
-                (words[0] == "music" ? music : sfx).GetComponent<Slider>().normalizedValue = float.Parse(words[1], CultureInfo.InvariantCulture);
+                GameObject.Find(words[0] == "music" ? "Music" : "SFX").GetComponent<Slider>().normalizedValue = float.Parse(words[1], CultureInfo.InvariantCulture);
             }
             else if (words[0] == "enter" || words[0] == "exit")
             {
@@ -65,9 +57,8 @@ class Program
             {
                 menu.SendMessage(words[0], words.Length > 1 ? int.Parse(words[1]) : null);
             }
-            Console.WriteLine(string.Format(CultureInfo.InvariantCulture,
-                "barrier x {0:0.00} | wall {1} | Top {2} Buttom {3} Left {4} Right {5} | music {6} sfx {7} | quality {8} | {9}",
-                barrier.transform.rotation.eulerAngles.x, wallRenderer.material.mainTexture == null ? "-" : wallRenderer.material.mainTexture.name,
+            Console.WriteLine(string.Format(CultureInfo.InvariantCulture, "barrier x {0:0.00} | wall {1} | Top {2} Buttom {3} Left {4} Right {5} | music {6} sfx {7} | quality {8} | {9}",
+                barrier.transform.rotation.eulerAngles.x, material.mainTexture == null ? "-" : material.mainTexture.name,
                 ParkingTrigger.Isouter_topCollider, ParkingTrigger.Isouter_ButtomCollider, ParkingTrigger.Isouter_LeftCollider, ParkingTrigger.Isouter_RightCollider,
                 MasterAudio.PlaylistMasterVolume, MasterAudio.MasterVolumeLevel, QualitySettings.currentLevel, GameObject.Find("ScoreText").GetComponent<Text>().text));
         }
