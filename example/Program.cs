@@ -46,7 +46,7 @@ class Program
             }
             else if (words[0] == "music" || words[0] == "sfx")
             {
-                GameObject.Find(words[0] == "music" ? "Music" : "SFX").GetComponent<Slider>().normalizedValue = float.Parse(words[1], CultureInfo.InvariantCulture);
+                (words[0] == "music" ? music : sfx).GetComponent<Slider>().normalizedValue = float.Parse(words[1], CultureInfo.InvariantCulture);
             }
             else if (words[0] == "enter" || words[0] == "exit")
             {
