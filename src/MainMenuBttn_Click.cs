@@ -224,6 +224,7 @@ public class MainMenuBttn_Click : MonoBehaviour {
                     ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI(leaderboard);
                 }
                 else {
+                    Debug.Log("Score report failed for some reason");
                       }
 
             });
@@ -237,7 +238,7 @@ public class MainMenuBttn_Click : MonoBehaviour {
                 if (success)
                 {
                     Debug.Log("You've successfully logged in");
-                    ((PlayGamesPlatform)Social.Active).ShowLeaderboardUI (leaderboard);
+                    SubmitScore();
                 }
                 else
                 {

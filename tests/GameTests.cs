@@ -108,10 +108,10 @@ public class GameTests
             PlayGamesPlatform.Activate();
             console.GetStringBuilder().Clear();
             menu.gameObject.SendMessage(button);
-            Assert.Equal("You've successfully logged in\n" + (button == "Achivement" ? "Achievements shown\n" : "Leaderboard LEADERBOARD_ID_PLACEHOLDER: \n"), console.ToString());
+            Assert.Equal("You've successfully logged in\n" + (button == "Achivement" ? "Achievements shown\n" : "Leaderboard LEADERBOARD_ID_PLACEHOLDER: " + (button == "SubmitScore" ? "42\n" : "\n")), console.ToString());
         }
         menu.gameObject.SendMessage("SubmitScore");
-        Assert.EndsWith("Leaderboard LEADERBOARD_ID_PLACEHOLDER: 42\n", console.ToString());
+        Assert.EndsWith("Leaderboard LEADERBOARD_ID_PLACEHOLDER: 42, 42\n", console.ToString());
     }
 
     [Fact]
