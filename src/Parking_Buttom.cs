@@ -1,17 +1,17 @@
 using UnityEngine;
 
 public class Parking_Buttom : MonoBehaviour {
-    public void OnTriggerEnter(Collider ParkingArea)
+    public void OnTriggerEnter(Collider other)
     {
         // Only the object tagged Player counts; other colliders leave the bottom-edge flag alone.
-        if (ParkingArea.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             ParkingTrigger.Isouter_ButtomCollider = true;
         }
     }
-     public void OnTriggerExit(Collider ParkingArea)
+     public void OnTriggerExit(Collider other)
     {
-        if (ParkingArea.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             ParkingTrigger.Isouter_ButtomCollider = false;
         }

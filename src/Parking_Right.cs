@@ -2,17 +2,17 @@ using UnityEngine;
 
 public class Parking_Right : MonoBehaviour {
 
-	public void OnTriggerEnter(Collider ParkingArea)
+	public void OnTriggerEnter(Collider other)
     {
         // Only the object tagged Player counts; other colliders leave the right-edge flag alone.
-        if (ParkingArea.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             ParkingTrigger.Isouter_RightCollider = true;
         }
     }
-     public void OnTriggerExit(Collider ParkingArea)
+     public void OnTriggerExit(Collider other)
     {
-        if (ParkingArea.gameObject.tag == "Player")
+        if (other.gameObject.tag == "Player")
         {
             ParkingTrigger.Isouter_RightCollider = false;
         }
